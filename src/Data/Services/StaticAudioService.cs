@@ -16,7 +16,6 @@ namespace VXMLCoreLibrary.Data.Services
         /// </summary>
         public void ReadTTSDefinition(string fileName, LanguageType language)
         {
-            Dictionary<string, StaticAudio> audios = StaticAudioDictionary.Instance.TtsDictionary;
             foreach (string line in File.ReadAllLines(fileName))
             {
                 string[] fields = line.Split('|', 3);
@@ -24,11 +23,11 @@ namespace VXMLCoreLibrary.Data.Services
                 {
                     continue;
                 }
-                StaticAudio staticAudio;
-                if (!audios.TryGetValue(fields[0], out staticAudio))
+                StaticAudio staticAudio = GetOneAudio(fields[0]);
+                if (staticAudio == null)
                 {
                     staticAudio = new StaticAudio(fields[0], fields[1]);
-                    audios.Add(fields[0], staticAudio);
+                    StaticAudioDictionary.Instance.TtsDictionary.Add(fields[0], staticAudio);
                 }
                 staticAudio.AddTTS(language, fields[2]);
             }
