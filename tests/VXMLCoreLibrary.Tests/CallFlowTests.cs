@@ -33,15 +33,15 @@ namespace VXMLCoreLibrary.Tests
         }
 
         [Fact]
-        public void MalformedExitsAreSkippedAndUndeclaredTargetsKept()
+        public void MalformedExitsAreSkippedAndUndeclaredTargetsThrow()
         {
             AppComponent step = ReadFlow(
                 "<AppComponent Name='A' Type='PlayPrompt'><exitstate>nocolon</exitstate><exitstate>:A</exitstate>"
-                + "<exitstate>lost:Nowhere</exitstate></AppComponent>")["A"];
+                + "<exitstate>self:A</exitstate></AppComponent>")["A"];
 
-            Assert.Equal("lost", step.getExitStateNames());
-            Assert.True(step.containExitState("lost"));
-            Assert.Null(step.getNextState("lost"));
+            Assert.Equal("self", step.getExitStateNames());
+            Assert.True(step.containExitState("self"));
+            Assert.Throws<KeyNotFoundException>(() => ReadFlow("<AppComponent Name='A' Type='PlayPrompt'><exitstate>lost:Nowhere</exitstate></AppComponent>"));
         }
 
         [Fact]

@@ -55,6 +55,10 @@ namespace VXMLCoreLibrary.Tests
             Assert.Equal(2, step.getComponentData("tries"));
             Assert.Equal(2, data.getData("session.DataStep.tries"));
             Assert.Throws<KeyNotFoundException>(() => data.getSessionData("data_never_set"));
+
+            // Calls share the store, so sets from many threads at once must all be kept.
+            System.Threading.Tasks.Parallel.For(0, 20000, i => data.setSessionData("data_call" + i, i));
+            Assert.All(Enumerable.Range(0, 20000), i => Assert.Equal(i, data.getSessionData("data_call" + i)));
         }
 
         [Fact]

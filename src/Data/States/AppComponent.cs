@@ -35,7 +35,7 @@ namespace VXMLCoreLibrary.Data.States
                 List<string> exitstatenames = new List<string>();
                 foreach (string key in ExitStates.Keys)
                 {
-                    // A null target, from an unresolved name in the configuration, throws here.
+                    // A null target, given to AddExitState, throws here.
                     exitstatenames.Add(key + ":" + ExitStates[key].Name);
                 }
                 return exitstatenames;

@@ -71,10 +71,9 @@ namespace VXMLCoreLibrary.Data.Utils
                             string stateExit = str.Substring(0, index);
                             string destStateName = str.Substring(index + 1);
 
-                            AppComponent destState;
-                            // A target not in the list comes back null and is still added as the
-                            // exit.
-                            componentList.TryGetValue(destStateName, out destState);
+                            // A target not in the list, such as a misspelled step name, throws
+                            // KeyNotFoundException.
+                            AppComponent destState = componentList[destStateName];
 
                             sourceState.AddExitState(stateExit, destState);
                         }

@@ -35,7 +35,10 @@ namespace VXMLCoreLibrary.Data.VXMLModels
         /// </summary>
         public Object getData(string dataname)
         {
-            return vxmldata[dataname];
+            lock (syncLock)
+            {
+                return vxmldata[dataname];
+            }
         }
         public Object getSessionData(string dataname)
         {
@@ -55,11 +58,14 @@ namespace VXMLCoreLibrary.Data.VXMLModels
             string data_name = "session." + dataname;
             // Removing before adding lets a repeated set replace the value instead of throwing on
             // a duplicate key.
-            if (vxmldata.ContainsKey(data_name))
+            lock (syncLock)
             {
-                vxmldata.Remove(data_name);
+                if (vxmldata.ContainsKey(data_name))
+                {
+                    vxmldata.Remove(data_name);
+                }
+                vxmldata.Add(data_name, datavalue);
             }
-            vxmldata.Add(data_name, datavalue);
             log.Debug($"set session.{dataname} = {datavalue}");
         }
         public void setComponentData(string flowId, string dataname, Object datavalue)
